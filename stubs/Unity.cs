@@ -1,0 +1,93 @@
+// Stand-in for the Unity engine, which can't run here: only what this project calls, and a frame loop.
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class SerializeField : System.Attribute { }
+
+    public record struct Color(float r, float g, float b, float a)
+    {
+        public static Color red => new(1, 0, 0, 1);
+    }
+
+    public static class Random
+    {
+        static readonly System.Random random = new();
+
+        public static int Range(int min, int max) => random.Next(min, max);
+    }
+
+    public class MonoBehaviour
+    {
+        internal GameObject gameObject;
+        internal bool awake;
+        internal readonly List<(int frame, string method)> invokes = new();
+
+        public void Invoke(string methodName, float time) => invokes.Add((Engine.frame + Engine.Frames(time), methodName));
+
+        internal void Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
+    }
+
+    public class GameObject
+    {
+        public bool activeSelf { get; private set; } = true;
+
+        public T AddComponent<T>() where T : MonoBehaviour, new()
+        {
+            var script = new T { gameObject = this };
+            Engine.scripts.Add(script);
+            return script;
+        }
+
+        public void SetActive(bool value)
+        {
+            if (activeSelf && !value)
+                foreach (var script in Engine.scripts.FindAll(s => s.gameObject == this)) script.Call("OnDisable");
+            activeSelf = value;
+        }
+    }
+
+    // Not Unity's API: the engine's frame loop, at its fixed step of 0.02 s, run by the example.
+    public static class Engine
+    {
+        internal static readonly List<MonoBehaviour> scripts = new();
+        internal static int frame;
+
+        internal static int Frames(float seconds) => (int)System.Math.Round(seconds * 50);
+
+        public static void Run(float seconds)
+        {
+            for (int end = frame + Frames(seconds); frame < end;)
+            {
+                frame++;
+                foreach (var script in scripts.ToArray())
+                {
+                    if (!script.gameObject.activeSelf) continue;
+                    if (!script.awake)
+                    {
+                        script.awake = true;
+                        script.Call("Awake");
+                    }
+                    script.Call("FixedUpdate");
+                    foreach (var invoke in script.invokes.FindAll(i => i.frame <= frame))
+                    {
+                        script.invokes.Remove(invoke);
+                        script.Call(invoke.method);
+                    }
+                }
+            }
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Text
+    {
+        public string text = "";
+        public Color color;
+    }
+}
+
+namespace TMPro { }
