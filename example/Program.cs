@@ -45,7 +45,7 @@ public static class Program
         foreach (var guess in args[1..])
         {
             scene.Turn(int.Parse(guess));
-            Console.WriteLine($"You: {guess}  Computer: {scene.guessText.text}\n{scene.ai.hintText.text}\n{scene.ai.turnText.text}  Your turn again: {scene.urguess.activeSelf}\n");
+            Console.WriteLine($"{guess} -> {scene.guessText.text}\n{scene.ai.hintText.text}\n{scene.ai.turnText.text}, player's turn: {scene.urguess.activeSelf}\n");
         }
         Console.WriteLine("HISTORY\n" + scene.ai.history.text);
     }

@@ -6,9 +6,9 @@ namespace UnityEngine
 {
     public class SerializeField : System.Attribute { }
 
-    public record struct Color(float r, float g, float b, float a)
+    public record struct Color(float r, float g, float b)
     {
-        public static Color red => new(1, 0, 0, 1);
+        public static Color red => new(1, 0, 0);
     }
 
     public static class Random
@@ -26,7 +26,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => invokes.Add((Engine.frame + Engine.Frames(time), methodName));
 
-        internal void Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
+        internal void Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, null);
     }
 
     public class GameObject
@@ -64,11 +64,8 @@ namespace UnityEngine
                 foreach (var script in scripts.ToArray())
                 {
                     if (!script.gameObject.activeSelf) continue;
-                    if (!script.awake)
-                    {
-                        script.awake = true;
-                        script.Call("Awake");
-                    }
+                    if (!script.awake) script.Call("Awake");
+                    script.awake = true;
                     script.Call("FixedUpdate");
                     foreach (var invoke in script.invokes.FindAll(i => i.frame <= frame))
                     {
@@ -83,11 +80,7 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public class Text
-    {
-        public string text = "";
-        public Color color;
-    }
+    public class Text { public string text = ""; public Color color; }
 }
 
 namespace TMPro { }
