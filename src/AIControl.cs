@@ -56,11 +56,11 @@ public class AIControl : MonoBehaviour
             
             if (maxMax > ai.findNumber)
             {
-                max = ai.guessNumber - 1;
+                max = maxMax - 1;
             }
             else if (minMax < ai.findNumber)
             {
-                min = ai.guessNumber + 1;
+                min = minMax + 1;
             }
 
             // The +1 makes max inclusive, since integer Random.Range excludes its upper bound.
