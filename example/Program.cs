@@ -1,15 +1,23 @@
-// Does Unity's part: builds the scene in code instead of a scene file, and runs its frames.
+// Does Unity's part: builds the scene in code and runs its frames.
 using System;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
+var scene = new Scene(int.Parse(args[0]));
+foreach (var guess in args[1..])
+{
+    scene.Turn(int.Parse(guess));
+    Console.WriteLine($"{guess} -> {scene.guessText.text}\n{scene.ai.hintText.text}\n{scene.ai.turnText.text}, player's turn: {scene.urguess.activeSelf}");
+}
+Console.WriteLine("HISTORY\n" + scene.ai.history.text);
+
 public class Scene
 {
-    public readonly GameObject urguess = new(), guessbox = new(), aiguess = new(), aiguessbox = new();
-    public readonly Text guessText = new();
-    public readonly GuessButton ai = new GameObject().AddComponent<GuessButton>();
-    public readonly AIControl control;
+    public GameObject urguess = new(), guessbox = new(), aiguess = new(), aiguessbox = new();
+    public Text guessText = new();
+    public GuessButton ai = new GameObject().AddComponent<GuessButton>();
+    public AIControl control;
 
     public Scene(int findNumber)
     {
@@ -25,7 +33,7 @@ public class Scene
                 field.SetValue(control, GetType().GetField(field.Name).GetValue(this));
     }
 
-    // The player's button: takes the guess and hands the turn to the computer.
+    // As the player's button: the turn goes to the computer.
     public void Turn(int guess, float seconds = 4.1f)
     {
         ai.guessNumber = guess;
@@ -34,19 +42,5 @@ public class Scene
         aiguess.SetActive(true);
         aiguessbox.SetActive(true);
         Engine.Run(seconds);
-    }
-}
-
-public static class Program
-{
-    public static void Main(string[] args)
-    {
-        var scene = new Scene(int.Parse(args[0]));
-        foreach (var guess in args[1..])
-        {
-            scene.Turn(int.Parse(guess));
-            Console.WriteLine($"{guess} -> {scene.guessText.text}\n{scene.ai.hintText.text}\n{scene.ai.turnText.text}, player's turn: {scene.urguess.activeSelf}\n");
-        }
-        Console.WriteLine("HISTORY\n" + scene.ai.history.text);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which can't run here: only what this project calls, and a frame loop.
+// Stand-in for the Unity engine: only what this project calls, and the frame loop.
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -6,15 +6,11 @@ namespace UnityEngine
 {
     public class SerializeField : System.Attribute { }
 
-    public record struct Color(float r, float g, float b)
-    {
-        public static Color red => new(1, 0, 0);
-    }
+    public enum Color { black, red }
 
     public static class Random
     {
         static readonly System.Random random = new();
-
         public static int Range(int min, int max) => random.Next(min, max);
     }
 
@@ -22,10 +18,8 @@ namespace UnityEngine
     {
         internal GameObject gameObject;
         internal bool awake;
-        internal readonly List<(int frame, string method)> invokes = new();
-
-        public void Invoke(string methodName, float time) => invokes.Add((Engine.frame + Engine.Frames(time), methodName));
-
+        internal List<(int frame, string method)> invokes = new();
+        public void Invoke(string methodName, float time) => invokes.Add((Engine.frame + (int)(time * 50 + 0.5f), methodName));
         internal void Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, null);
     }
 
@@ -48,22 +42,17 @@ namespace UnityEngine
         }
     }
 
-    // Not Unity's API: the engine's frame loop, at its fixed step of 0.02 s, run by the example.
+    // Unity's frame loop, at the fixed step of 0.02 s.
     public static class Engine
     {
         internal static readonly List<MonoBehaviour> scripts = new();
         internal static int frame;
 
-        internal static int Frames(float seconds) => (int)System.Math.Round(seconds * 50);
-
         public static void Run(float seconds)
         {
-            for (int end = frame + Frames(seconds); frame < end;)
-            {
-                frame++;
-                foreach (var script in scripts.ToArray())
+            for (int end = frame + (int)(seconds * 50 + 0.5f); frame < end; frame++)
+                foreach (var script in scripts.FindAll(s => s.gameObject.activeSelf))
                 {
-                    if (!script.gameObject.activeSelf) continue;
                     if (!script.awake) script.Call("Awake");
                     script.awake = true;
                     script.Call("FixedUpdate");
@@ -73,14 +62,10 @@ namespace UnityEngine
                         script.Call(invoke.method);
                     }
                 }
-            }
         }
     }
 }
 
-namespace UnityEngine.UI
-{
-    public class Text { public string text = ""; public Color color; }
-}
+namespace UnityEngine.UI { public class Text { public string text = ""; public Color color; } }
 
 namespace TMPro { }
