@@ -17,7 +17,7 @@ public class AIControlTests
     }
 
     [Fact]
-    public void MissHintsFromTheRangeLooserGuessesKeep()
+    public void MissHintsFromTheNarrowedRange()
     {
         var scene = Missed(50, 60, 90, 40, 10);
         int Bound(string name) => (int)typeof(AIControl).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(scene.control);
@@ -44,7 +44,7 @@ public class AIControlTests
     }
 
     [Fact]
-    public void TurnIsHandedBackAfterFourSeconds()
+    public void HandsBackAfterFourSeconds()
     {
         var scene = new Scene(50);
         foreach (var guess in new[] { 60, 40 })
